@@ -1,0 +1,63 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Draws the saved best scores for easy, medium and hard while ButtonMain.MostrarStats is set.
+/// </summary>
+[Serializable]
+public class Puntuacion : MonoBehaviour
+{
+	public float ScreAncho;
+
+	public float ScreAlto;
+
+	public GUIStyle NewGUI;
+
+	public Puntuacion()
+	{
+		// Screen size is set here and refreshed in Update so positions follow resolution changes.
+		ScreAncho = Screen.width;
+		ScreAlto = Screen.height;
+		NewGUI = new GUIStyle();
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		ScreAncho = Screen.width;
+		ScreAlto = Screen.height;
+	}
+
+	public virtual void OnGUI()
+	{
+		bool flag = true;
+		if (ButtonMain.MostrarStats == flag)
+		{
+			// Keys with no saved value read as 0.
+			int num = PlayerPrefs.GetInt("PuntosActualF");
+			int num2 = PlayerPrefs.GetInt("PuntosActualM");
+			int num3 = PlayerPrefs.GetInt("PuntosActualD");
+			if (IdiomaMain.IdiomaActual == "Esp")
+			{
+				// Positions are fractions of the screen. On a 1280x720 screen the first label sits
+				// at x 533, y 234, and is 128 by 72.
+				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 3.08f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num.ToString(), " Puntos "), NewGUI);
+				// The three rows sit at 1/3.08, 1/1.89 and 1/1.35 of the height, which is about
+				// 32%, 53% and 74% down.
+				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 1.89f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num2.ToString(), " Puntos"), NewGUI);
+				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 1.35f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num3.ToString(), " Puntos "), NewGUI);
+			}
+			else if (IdiomaMain.IdiomaActual == "Ing")
+			{
+				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 3.08f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num.ToString(), " Points"), NewGUI);
+				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 1.89f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num2.ToString(), " Points"), NewGUI);
+				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 1.35f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num3.ToString(), " Points"), NewGUI);
+			}
+		}
+	}
+}
