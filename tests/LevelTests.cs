@@ -32,18 +32,6 @@ public class LevelTests : Scene
 		return item.GetComponent<ObjectMove>();
 	}
 
-	// Notes each dropped item as it starts.
-	class Seen : MonoBehaviour
-	{
-		public static readonly List<(float time, float x, ObjectMove item, float vel)> items = new();
-
-		void Start()
-		{
-			var item = GetComponent<ObjectMove>();
-			items.Add((Time.time, transform.position.x, item, item.vel));
-		}
-	}
-
 	List<(float time, float x, ObjectMove item, float vel)> Watch()
 	{
 		Seen.items.Clear();

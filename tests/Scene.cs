@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -16,6 +17,18 @@ public abstract class Scene
 		AnimarBarra.Escena = 0;
 		AnimarBarra.VerTuto = Container.NoRecordarTuto = ButtonMain.MostrarStats = false;
 		IdiomaMain.IdiomaActual = null;
+	}
+
+	// Notes each copy of the prefab it is put on as the copy starts.
+	protected class Seen : MonoBehaviour
+	{
+		public static readonly List<(float time, float x, ObjectMove item, float vel)> items = new();
+
+		void Start()
+		{
+			var item = GetComponent<ObjectMove>();
+			items.Add((Time.time, transform.position.x, item, item?.vel ?? 0f));
+		}
 	}
 
 	protected static GameObject Make(string name, bool active = true)
