@@ -69,8 +69,8 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (var c in Scripts(false).Where(c => !c.started))
-				if (c.enabled && c.gameObject.activeSelf && !c.started)
+			foreach (var c in Scripts(false))
+				if (!c.started && c.enabled && c.gameObject.activeSelf)
 				{
 					c.started = true;
 					Call(c, "Start");
@@ -97,7 +97,7 @@ namespace UnityEngine
 		static void Each(string message)
 		{
 			foreach (var c in Scripts(false))
-				if (c.started && c.enabled && c.gameObject.activeSelf && !c.gameObject.destroyed)
+				if (c.started && c.enabled && c.gameObject.activeSelf)
 					Call(c, message);
 		}
 
@@ -161,7 +161,6 @@ namespace UnityEngine
 			dying.Remove(obj);
 			if (obj is GameObject g)
 			{
-				g.destroyed = true;
 				scene.Remove(g);
 				Stop(g);
 			}
@@ -222,8 +221,6 @@ namespace UnityEngine
 		static void Load(int level)
 		{
 			pendingLevel = null;
-			foreach (var g in scene)
-				g.destroyed = true;
 			scene.Clear();
 			routines.Clear();
 			dying.Clear();

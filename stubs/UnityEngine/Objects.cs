@@ -31,7 +31,6 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelf = true;
-		internal bool destroyed;
 		public string tag = "Untagged";
 		public Transform transform { get; }
 
