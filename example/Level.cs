@@ -122,6 +122,11 @@ public static class Level
 		var menus = new[] { Make("HUD"), Make("MenuPausa"), Make("MenuFinal") };
 		menus[1].active = menus[2].active = false;
 		var cargando = Make("Cargando");
+		var barra = cargando.AddComponent<AnimarBarraJuego>();
+		barra.Escena = 0;
+		barra.Objetos = Enumerable.Range(0, 4).Select(i => Make("Barra" + i)).ToArray();
+		foreach (var parte in barra.Objetos)
+			parte.active = false;
 		cargando.active = false;
 		foreach (var boton in new[] { "BPausa", "BContinuar", "BPReiniciar", "BPHome", "BFReiniciar", "BFHome" })
 		{

@@ -311,13 +311,20 @@ public class LevelTests : Scene
 		Assert.Null(GameObject.Find("MenuPausa"));
 
 		Click(GameObject.Find("BPausa").GetComponent<Menus>());
-		Click(GameObject.Find("BPHome").GetComponent<Menus>());
-		Assert.Equal(0f, AudioListener.volume);
-		Assert.False(instancia.enabled);
-		Assert.NotNull(GameObject.Find("Cargando"));
 		Click(GameObject.Find("BPReiniciar").GetComponent<Menus>());
 		Host.Step();
-		Assert.NotSame(instancia, GameObject.Find("Instances").GetComponent<Instancia>());
+		var again = GameObject.Find("Instances").GetComponent<Instancia>();
+		Assert.NotSame(instancia, again);
+
+		Host.Step();
+		Click(GameObject.Find("BPausa").GetComponent<Menus>());
+		Click(GameObject.Find("BPHome").GetComponent<Menus>());
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(again.enabled);
+		Assert.NotNull(GameObject.Find("Cargando"));
+		while (Application.loadedLevel != 0 && Time.time < 10f)
+			Host.Step();
+		Assert.Equal(0, Application.loadedLevel);
 	}
 
 	[Fact]
