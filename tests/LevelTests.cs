@@ -298,6 +298,16 @@ public class LevelTests : Scene
 	}
 
 	[Fact]
+	public void TheTimeBonusCountsTheSecondsPlayed()
+	{
+		NoDrops();
+		Play(150f);
+		instancia.Vida = 0;
+		Host.Step();
+		Assert.Equal(" + 1", Host.Labels[2].text);
+	}
+
+	[Fact]
 	public void PauseMenuButtonsPauseResumeRestartAndGoHome()
 	{
 		NoDrops();

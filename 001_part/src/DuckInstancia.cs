@@ -30,7 +30,7 @@ public class DuckInstancia : MonoBehaviour {
 
 	void Start () {
 		//Se renueva al inicio
-		NumIntancias = Random.Range (MinNumInstan, MaxNumInstan);
+		NumIntancias = Random.Range (MinNumInstan, MaxNumInstan + 1);
 
 		//Busca el objeto que contiene el Script de tutorial
 		Tutorial = GameObject.Find("TutoModel").GetComponent<TutoInicio>();
@@ -46,10 +46,10 @@ public class DuckInstancia : MonoBehaviour {
 				go.GetComponent<DUCK>().speed = VelocidadPatos;
 				LastIntancia = Time.time;
 			}else if (NumIntancias == 0){
-				NumIntancias = Random.Range (MinNumInstan, MaxNumInstan);
+				NumIntancias = Random.Range (MinNumInstan, MaxNumInstan + 1);
 				// The pause is counted in frames, not seconds: it drops by one per Update, so 60
 				// lasts about a second at 60 fps.
-				TiempoTanda = Random.Range(MinNumTanda, MaxNumTanda);
+				TiempoTanda = Random.Range(MinNumTanda, MaxNumTanda + 1);
 			}else{
 				TiempoTanda--;
 			}
@@ -63,8 +63,8 @@ public class DuckInstancia : MonoBehaviour {
 				go.GetComponent<DUCK>().speed = VelocidadPatos;
 				LastIntancia = Time.time;
 			}else if (NumIntancias == 0){
-				NumIntancias = Random.Range (MinNumInstan, MaxNumInstan);
-				TiempoTanda = Random.Range(MinNumTanda, MaxNumTanda);
+				NumIntancias = Random.Range (MinNumInstan, MaxNumInstan + 1);
+				TiempoTanda = Random.Range(MinNumTanda, MaxNumTanda + 1);
 			}else{
 				TiempoTanda--;
 			}

@@ -277,7 +277,7 @@ public class Instancia : MonoBehaviour
 		
 		//Tiempo de juego transcurrido
 		if(Vida != 0)
-		TiempoJuego += Time.time;
+		TiempoJuego += Time.deltaTime;
 		
 		
 		// Lives are capped at 5 after the spawn odds above have already used this frame's value.

@@ -124,19 +124,19 @@ public class Movement : MonoBehaviour {
 				
 				// Flips only when a drag of more than 0.2 pixels goes against the current facing;
 				// smaller or same-direction motion just keeps "Running" on.
-				if (Input.GetTouch (0).deltaPosition.x > 0.2f && FacinRight == false) {
+				if (Input.touchCount > 0 && Input.GetTouch (0).deltaPosition.x > 0.2f && FacinRight == false) {
 					anim.SetBool ("Running", true);
 					
 					//Rotacion avatar
 					Voltear ();
 					last = Time.time;
-				} else if (Input.GetTouch (0).deltaPosition.x < -0.2f && FacinRight == true) {
+				} else if (Input.touchCount > 0 && Input.GetTouch (0).deltaPosition.x < -0.2f && FacinRight == true) {
 					anim.SetBool ("Running", true);
 					
 					//Rotacion avatar
 					Voltear ();
 					last = Time.time;
-				} else if (Input.GetTouch (0).deltaPosition.x != 0) {
+				} else if (Input.touchCount > 0 && Input.GetTouch (0).deltaPosition.x != 0) {
 					anim.SetBool ("Running", true);
 					last = Time.time;
 				}
