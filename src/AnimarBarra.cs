@@ -23,8 +23,7 @@ public class AnimarBarra : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
-		if (Tutorial == flag)
+		if (Tutorial)
 		{
 			Escena = Escena;
 		}
@@ -40,7 +39,6 @@ public class AnimarBarra : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Cargar()
 	{
-		bool flag = true;
 		yield return new WaitForSeconds(0.2f);
 		Objetos[0].active = true;
 		yield return new WaitForSeconds(0.2f);
@@ -59,11 +57,11 @@ public class AnimarBarra : MonoBehaviour
 		yield return new WaitForSeconds(1.5f);
 		// Scene 1 is loaded only when the player asked for the tutorial and this bar is not itself
 		// the tutorial's bar.
-		if (VerTuto == flag && !Tutorial)
+		if (VerTuto && !Tutorial)
 		{
 			// The RecTuto preference is written on both paths so Container reads the same choice
 			// on the next launch.
-			if (Container.NoRecordarTuto == flag)
+			if (Container.NoRecordarTuto)
 			{
 				PlayerPrefs.SetString("RecTuto", "true");
 			}
@@ -75,7 +73,7 @@ public class AnimarBarra : MonoBehaviour
 		}
 		else
 		{
-			if (Container.NoRecordarTuto == flag)
+			if (Container.NoRecordarTuto)
 			{
 				PlayerPrefs.SetString("RecTuto", "true");
 			}

@@ -47,7 +47,7 @@ public class ButtonMain : MonoBehaviour
 	{
 		// Looked up every frame by name, so a GameObject called "Informacion" with an Animator
 		// must exist in the scene.
-		InfoAnim = (Animator)GameObject.Find("Informacion").GetComponent(typeof(Animator));
+		InfoAnim = GameObject.Find("Informacion").GetComponent<Animator>();
 	}
 
 	/// <summary>
@@ -67,7 +67,7 @@ public class ButtonMain : MonoBehaviour
 		{
 			// Each difficulty button shows the tutorial prompt unless the player chose not to see
 			// it again, then sets the scene AnimarBarra will load: 2, 3 or 4.
-			InfoDif = (Animator)GameObject.Find("Dificultad").GetComponent(typeof(Animator));
+			InfoDif = GameObject.Find("Dificultad").GetComponent<Animator>();
 			TextDificultad.active = true;
 			Brillos[0].active = false;
 			Brillos[1].active = false;
@@ -87,7 +87,7 @@ public class ButtonMain : MonoBehaviour
 		}
 		if (Nombre == "JugarM")
 		{
-			InfoDif = (Animator)GameObject.Find("Dificultad").GetComponent(typeof(Animator));
+			InfoDif = GameObject.Find("Dificultad").GetComponent<Animator>();
 			TextDificultad.active = true;
 			Brillos[0].active = false;
 			Brillos[1].active = false;
@@ -107,7 +107,7 @@ public class ButtonMain : MonoBehaviour
 		}
 		if (Nombre == "JugarD")
 		{
-			InfoDif = (Animator)GameObject.Find("Dificultad").GetComponent(typeof(Animator));
+			InfoDif = GameObject.Find("Dificultad").GetComponent<Animator>();
 			TextDificultad.active = true;
 			Brillos[0].active = false;
 			Brillos[1].active = false;
@@ -224,14 +224,14 @@ public class ButtonMain : MonoBehaviour
 			if (countm == 1)
 			{
 				ObjetoActivar.active = true;
-				base.transform.position = ObjetoDesactivar.transform.position;
+				transform.position = ObjetoDesactivar.transform.position;
 				MostrarStats = true;
 			}
 			else if (countm >= 2)
 			{
 				ObjetoActivar.active = false;
 				MostrarStats = false;
-				base.transform.position = ObjetoTuto.transform.position;
+				transform.position = ObjetoTuto.transform.position;
 				countm = 0;
 			}
 		}

@@ -17,7 +17,7 @@ public class CambiarTextIdioma : MonoBehaviour
 
 	public virtual void Start()
 	{
-		SR = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
+		SR = gameObject.GetComponent<SpriteRenderer>();
 	}
 
 	public virtual void Update()

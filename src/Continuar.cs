@@ -22,7 +22,7 @@ public class Continuar : MonoBehaviour
 		if (TipoBoton == "Continuar")
 		{
 			Time.timeScale = 1f;
-			base.active = false;
+			active = false;
 		}
 		if (TipoBoton == "ContinuarAJuego")
 		{

@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class Destruir : MonoBehaviour
 {
-	public Destruir() : base()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -16,10 +12,6 @@ public class Destruir : MonoBehaviour
 	public virtual void Update()
 	{
 		// Repeats every frame; the first call's one-second delay removes the object.
-		UnityEngine.Object.Destroy(gameObject, 1f);
-	}
-
-	public virtual void Main()
-	{
+		Destroy(gameObject, 1f);
 	}
 }

@@ -194,8 +194,8 @@ public class Movement : MonoBehaviour {
 		SPoder.Play ();
 		// One glove spawns at each of the first two points, so PuntosGuantes needs at least two
 		// entries.
-		GameObject Guantes = Instantiate(PrGuantes, PuntosGuantes[0].transform.position, transform.rotation) as GameObject;
-		GameObject Guantes2 = Instantiate(PrGuantes, PuntosGuantes[1].transform.position, transform.rotation) as GameObject;
+		Instantiate(PrGuantes, PuntosGuantes[0].transform.position, transform.rotation);
+		Instantiate(PrGuantes, PuntosGuantes[1].transform.position, transform.rotation);
 	}
 	public void Corazon()
 	{

@@ -35,8 +35,7 @@ public class Puntuacion : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (ButtonMain.MostrarStats == flag)
+		if (ButtonMain.MostrarStats)
 		{
 			// Keys with no saved value read as 0.
 			int num = PlayerPrefs.GetInt("PuntosActualF");
@@ -46,17 +45,17 @@ public class Puntuacion : MonoBehaviour
 			{
 				// Positions are fractions of the screen. On a 1280x720 screen the first label sits
 				// at x 533, y 234, and is 128 by 72.
-				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 3.08f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num.ToString(), " Puntos "), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 3.08f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num.ToString(), " Puntos "), NewGUI);
 				// The three rows sit at 1/3.08, 1/1.89 and 1/1.35 of the height, which is about
 				// 32%, 53% and 74% down.
-				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 1.89f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num2.ToString(), " Puntos"), NewGUI);
-				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 1.35f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num3.ToString(), " Puntos "), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.89f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num2.ToString(), " Puntos"), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.35f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num3.ToString(), " Puntos "), NewGUI);
 			}
 			else if (IdiomaMain.IdiomaActual == "Ing")
 			{
-				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 3.08f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num.ToString(), " Points"), NewGUI);
-				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 1.89f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num2.ToString(), " Points"), NewGUI);
-				GUI.Label(new Rect((float)ScreAncho / 2.4f, (float)ScreAlto / 1.35f, (float)ScreAncho / 10f, (float)ScreAlto / 10f), RuntimeServices.op_Addition(num3.ToString(), " Points"), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 3.08f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num.ToString(), " Points"), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.89f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num2.ToString(), " Points"), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.35f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num3.ToString(), " Points"), NewGUI);
 			}
 		}
 	}

@@ -34,11 +34,11 @@ public class Salir : MonoBehaviour
 			if (Tipo == "Dificil")
 			{
 				TexturasInfYSon[2].active = false;
-				((Renderer)PlayerS).enabled = false;
+				PlayerS.enabled = false;
 			}
 			if (Tipo == "G")
 			{
-				((Renderer)PlayerS).enabled = false;
+				PlayerS.enabled = false;
 			}
 		}
 	}
@@ -59,11 +59,11 @@ public class Salir : MonoBehaviour
 			if (Tipo == "Dificil")
 			{
 				TexturasInfYSon[2].active = true;
-				((Renderer)PlayerS).enabled = true;
+				PlayerS.enabled = true;
 			}
 			if (Tipo == "NoG")
 			{
-				((Renderer)PlayerS).enabled = true;
+				PlayerS.enabled = true;
 			}
 		}
 	}

@@ -25,12 +25,12 @@ public class Tienda : MonoBehaviour {
 	
 	
 	// Resolucion de la pantalla para calcular posiciones correctamente.
-	public float ScreAncho = (float)Screen.width;
+	public float ScreAncho = Screen.width;
 	/// <summary>
 	/// Both sizes are refreshed in Update, so OnGUI always places the label using the current
 	/// resolution.
 	/// </summary>
-	public float ScreAlto = (float)Screen.height;
+	public float ScreAlto = Screen.height;
 	
 	public GUIStyle NewGUI = new GUIStyle();
 
@@ -47,8 +47,8 @@ public class Tienda : MonoBehaviour {
 	void Update ()
 	{	
 		// Obtenemos la resolucion de la pantalla, para calcular posiciones
-		ScreAncho = (float)Screen.width;
-		ScreAlto = (float)Screen.height;
+		ScreAncho = Screen.width;
+		ScreAlto = Screen.height;
 
 		// Obtenemos Quak Coins
 		CQ = PlayerPrefs.GetInt ("CoinQuaks");

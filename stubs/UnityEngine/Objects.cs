@@ -112,8 +112,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => go.GetComponent<T>();
 
-		public Component GetComponent(Type type) => go.GetComponent(type);
-
 		internal virtual Component Clone() => (Component)MemberwiseClone();
 	}
 
