@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -45,17 +43,17 @@ public class Puntuacion : MonoBehaviour
 			{
 				// Positions are fractions of the screen. On a 1280x720 screen the first label sits
 				// at x 533, y 234, and is 128 by 72.
-				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 3.08f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num.ToString(), " Puntos "), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 3.08f, ScreAncho / 10f, ScreAlto / 10f), num + " Puntos ", NewGUI);
 				// The three rows sit at 1/3.08, 1/1.89 and 1/1.35 of the height, which is about
 				// 32%, 53% and 74% down.
-				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.89f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num2.ToString(), " Puntos"), NewGUI);
-				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.35f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num3.ToString(), " Puntos "), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.89f, ScreAncho / 10f, ScreAlto / 10f), num2 + " Puntos", NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.35f, ScreAncho / 10f, ScreAlto / 10f), num3 + " Puntos ", NewGUI);
 			}
 			else if (IdiomaMain.IdiomaActual == "Ing")
 			{
-				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 3.08f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num.ToString(), " Points"), NewGUI);
-				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.89f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num2.ToString(), " Points"), NewGUI);
-				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.35f, ScreAncho / 10f, ScreAlto / 10f), RuntimeServices.op_Addition(num3.ToString(), " Points"), NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 3.08f, ScreAncho / 10f, ScreAlto / 10f), num + " Points", NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.89f, ScreAncho / 10f, ScreAlto / 10f), num2 + " Points", NewGUI);
+				GUI.Label(new Rect(ScreAncho / 2.4f, ScreAlto / 1.35f, ScreAncho / 10f, ScreAlto / 10f), num3 + " Points", NewGUI);
 			}
 		}
 	}
