@@ -44,10 +44,10 @@ public class DUCK : MonoBehaviour {
 	//Detecta las colisiones del pato
 	void OnTriggerEnter2D(Collider2D Objeto){
 		if(Objeto.tag == "Item"){
-			PolygonCollider2D AqAma = gameObject.GetComponent<PolygonCollider2D>();
+			PolygonCollider2D Colision = gameObject.GetComponent<PolygonCollider2D>();
 			// The collider is turned off so one duck cannot be hit twice or reach the finish
 			// trigger while falling.
-			AqAma.enabled = false;
+			Colision.enabled = false;
 			SGolpe.clip = Sonidos[Random.Range(0,Sonidos.Length)];
 			SGolpe.Play();
 			// The 0.8 second delay leaves the hit sound time to play before the object goes.

@@ -32,7 +32,7 @@ public class Instancia : MonoBehaviour
 	
 	private int PMaxGuardadaF, PMaxGuardadaM, PMaxGuardadaD, PMaxGuardada;
 	private string StrBonus, StrTotal, StrQuaks, StrPuntos, StrDestruidos;
-	private int Bonus, Total, P1, P2, TotalF, TotalM, TotalD, CoinQuaks;
+	private int Bonus, Total, PuntosQuaks, PuntosObjetos, TotalF, TotalM, TotalD, CoinQuaks;
 	private float TiempoInicio;
 	
 	public GUIStyle NewGUI = new GUIStyle();
@@ -466,8 +466,8 @@ public class Instancia : MonoBehaviour
 		if(GameOver)
 		{
 			NewGUI.fontSize = 32;
-			StrQuaks = P1.ToString();
-			StrPuntos = P2.ToString();
+			StrQuaks = PuntosQuaks.ToString();
+			StrPuntos = PuntosObjetos.ToString();
 			StrBonus = Bonus.ToString();
 			StrTotal = Total.ToString();
 			GUI.Label(new Rect(ScreAncho/1.85f,ScreAlto/4.6f,ScreAncho/8,ScreAlto/8), StrQuaks ,NewGUI);
@@ -594,10 +594,10 @@ public class Instancia : MonoBehaviour
 	{
 		if(Dificultad == "Facil")	
 		{		
-			P1 = Puntuacion * 75;
-			P2 = PuntuacionObjetos * 45;		
+			PuntosQuaks = Puntuacion * 75;
+			PuntosObjetos = PuntuacionObjetos * 45;		
 			Bonus = Mathf.FloorToInt(TiempoJuego * 0.01f);
-			TotalF = P1 + P2 + Bonus;
+			TotalF = PuntosQuaks + PuntosObjetos + Bonus;
 			
 			
 			
@@ -609,10 +609,10 @@ public class Instancia : MonoBehaviour
 		
 		if(Dificultad == "Medio")
 		{
-			P1 = Puntuacion * 90;
-			P2 = PuntuacionObjetos * 50;		
+			PuntosQuaks = Puntuacion * 90;
+			PuntosObjetos = PuntuacionObjetos * 50;		
 			Bonus = Mathf.FloorToInt(TiempoJuego * 0.01f);
-			TotalM = P1 + P2 + Bonus;
+			TotalM = PuntosQuaks + PuntosObjetos + Bonus;
 			
 			
 			
@@ -624,10 +624,10 @@ public class Instancia : MonoBehaviour
 		
 		if(Dificultad == "Dificil")
 		{
-			P1 = Puntuacion * 110;
-			P2 = PuntuacionObjetos * 60;		
+			PuntosQuaks = Puntuacion * 110;
+			PuntosObjetos = PuntuacionObjetos * 60;		
 			Bonus = Mathf.FloorToInt(TiempoJuego * 0.02f);
-			TotalD = P1 + P2 + Bonus;
+			TotalD = PuntosQuaks + PuntosObjetos + Bonus;
 			
 			
 			
@@ -638,8 +638,8 @@ public class Instancia : MonoBehaviour
 		}
 		
 		
-		// Only the P1 part of the score is added to the saved coins.
-		CoinQuaks = CoinQuaks + P1;
+		// Only the PuntosQuaks part of the score is added to the saved coins.
+		CoinQuaks = CoinQuaks + PuntosQuaks;
 		
 		
 		

@@ -26,7 +26,7 @@ public class ObjectMove : MonoBehaviour {
 
 	// Instancia
 	GameObject PrefabExplo;
-	private Explosion Tempio;
+	private Explosion ScriptExplo;
 
     public ControlPoderGua CG;
     public ControlPoderInmu CI;
@@ -102,8 +102,8 @@ public class ObjectMove : MonoBehaviour {
 
 			GameObject Explosion = Instantiate (PrefabExplo, transform.position, transform.rotation) as GameObject;
 			
-			Tempio = Explosion.GetComponent<Explosion> ();
-			Tempio.enabled = true;
+			ScriptExplo = Explosion.GetComponent<Explosion> ();
+			ScriptExplo.enabled = true;
 			
 			Explosion.GetComponent<Explosion>().imagenExplo = imagenExplo;
 			
@@ -182,8 +182,8 @@ public class ObjectMove : MonoBehaviour {
 
 						GameObject Explosion = Instantiate (PrefabExplo, transform.position, transform.rotation) as GameObject;
 
-						Tempio = Explosion.GetComponent<Explosion> ();
-						Tempio.enabled = true;
+						ScriptExplo = Explosion.GetComponent<Explosion> ();
+						ScriptExplo.enabled = true;
 
 						Explosion.GetComponent<Explosion> ().imagenExplo = imagenExplo;
 
